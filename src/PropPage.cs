@@ -757,7 +757,8 @@ namespace Calbelia.Pen.LAPCP
         private void PropPage_Closed(object sender, System.EventArgs e)
         {
             // Closing the dialog ends the message loop, so Main goes on to save the last tab.
-            Application.Exit();
+            // ExitThread, since Exit raises Closing again, and with it the question on unapplied changes.
+            Application.ExitThread();
         }
 
         private void ctrlCancel_Click(object sender, System.EventArgs e)

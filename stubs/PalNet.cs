@@ -29,6 +29,7 @@ namespace Calbelia.Pen
 			m_watcher.Created += OnPenFile;
 			m_watcher.Changed += OnPenFile;
 			m_watcher.Deleted += OnPenFile;
+			m_watcher.Renamed += OnPenFile;
 			m_watcher.EnableRaisingEvents = true;
 		}
 

@@ -36,19 +36,29 @@ namespace LAPCP.Tests
 			File.WriteAllText(PenFile, "id=" + id + "\nversion=7\nhw=2\nserial=99\nrules=1\napo=20\n");
 		}
 
+		/// <summary>Runs Main with these arguments, as the program starts, and waits for the dialog.</summary>
 		public void Start(params string[] args)
+		{
+			StartThread(args);
+			WaitUntil(() => Page != null && Page.IsHandleCreated && On(() => Page.Visible));
+		}
+
+		public void StartThread(params string[] args)
 		{
 			PropPage.pDlg = null;
 			m_ui = new Thread(() => typeof(PropPage).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args }));
 			m_ui.Start();
-			WaitUntil(() => Page != null && Page.IsHandleCreated && On(() => Page.Visible));
 		}
 
 		public T On<T>(Func<T> f) => (T)Page.Invoke(f);
 		public void On(Action a) => Page.Invoke(a);
+		public void Post(Action a) => Page.BeginInvoke(a);
 
-		public T Control<T>(Control parent, Func<T, bool> match) where T : Control
-			=> On(() => parent.Controls.OfType<T>().First(match));
+		/// <summary>The user control on tab nTab, and the texts that it shows.</summary>
+		public Control Tab(int nTab) => On(() => Page.ctrlTab.TabPages[nTab].Controls[0]);
+		public string[] Texts(int nTab) => On(() => Tab(nTab).Controls.Cast<Control>().Select(c => c.Text).ToArray());
+		public T Find<T>(int nTab) where T : Control => On(() => Tab(nTab).Controls.OfType<T>().First());
+		public Button Button(string strText) => On(() => Page.Controls.OfType<Button>().First(b => b.Text == strText));
 
 		public static void WaitUntil(Func<bool> condition, int ms = 10000)
 		{
@@ -66,18 +76,20 @@ namespace LAPCP.Tests
 			try { return condition(); } catch { return false; }
 		}
 
-		/// <summary>Waits for a form that the program shows, such as a message box, with this title.</summary>
-		public Form WaitForForm(string title)
+		/// <summary>Waits for a form that the program shows over the dialog, such as a message box.</summary>
+		public Form WaitForForm(Func<Form, bool> match)
 		{
 			Form form = null;
-			WaitUntil(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Text == title && f != Page && f.Visible)) != null);
+			WaitUntil(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Page && f.Visible && match(f))) != null);
 			return form;
 		}
 
-		/// <summary>Presses the button of the form that closes it with this result.</summary>
-		public void Answer(Form form, DialogResult result)
+		/// <summary>Presses the button of a form, such as a message box, that has this text, and waits for the form to go.</summary>
+		public static void Answer(Form form, string strButton)
 		{
-			form.Invoke(new Action(() => form.Controls.OfType<Button>().First(b => b.DialogResult == result).PerformClick()));
+			form.Invoke(new Action(() => form.Controls.OfType<Button>().First(b => b.Text == strButton).PerformClick()));
+			WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(form));
+			Thread.Sleep(500); // for the form's message loop to end, after the form itself
 		}
 
 		/// <summary>Closes the dialog, waits for Main to end and lets the next Start create the mutex anew.</summary>
@@ -87,11 +99,12 @@ namespace LAPCP.Tests
 				return;
 			if (Page.IsHandleCreated)
 				Page.BeginInvoke(new Action(Page.Close));
-			m_ui.Join(10000);
+			bool bEnded = m_ui.Join(10000);
 			m_ui = null;
 			FieldInfo mutex = typeof(PropPage).GetField("MyMutex", BindingFlags.NonPublic | BindingFlags.Static);
 			((Mutex)mutex.GetValue(null))?.Dispose();
 			mutex.SetValue(null, null);
+			Assert.True(bEnded, "Main did not end");
 		}
 
 		public void Dispose()

@@ -32,6 +32,12 @@ namespace Calbelia.Pen.RuleConfiguration
 
 		public void RuleConfigurationWizard()
 		{
+			// Called from the dialog's Load, the wizard opens once the dialog is on screen, over it.
+			BeginInvoke(new MethodInvoker(ShowWizard));
+		}
+
+		private void ShowWizard()
+		{
 			using (RuleWizard dlg = new RuleWizard())
 			{
 				if (dlg.ShowDialog(this) != DialogResult.OK)

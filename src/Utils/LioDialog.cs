@@ -10,5 +10,14 @@ namespace Calbelia.Pen.Utils
 		{
 			Icon = icon;
 		}
+
+		/// <summary>F1 anywhere in the dialog asks for help, also where the system sends no help message (Mono).</summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData != Keys.F1)
+				return base.ProcessCmdKey(ref msg, keyData);
+			OnHelpRequested(new HelpEventArgs(MousePosition));
+			return true;
+		}
 	}
 }
