@@ -94,11 +94,12 @@ namespace LAPCP.Tests
 				dialog.Start("6");
 				Assert.Equal(RulesTab, dialog.On(() => dialog.Page.ctrlTab.SelectedIndex));
 				RuleWizard wizard = (RuleWizard)dialog.WaitForForm(f => f is RuleWizard);
-				wizard.BeginInvoke(new MethodInvoker(wizard.ctrlFinish.PerformClick));
+				Button finish = dialog.On(() => wizard.Controls.OfType<Button>().First(b => b.Text == "Finish"));
+				wizard.BeginInvoke(new MethodInvoker(finish.PerformClick));
 				Dialog.Answer(dialog.WaitForForm(f => f.Text == wizard.Text && !(f is RuleWizard)), "OK");
 				Assert.True(dialog.On(() => wizard.Visible));
 
-				dialog.On(() => { wizard.txtName.Text = "Notes"; wizard.txtFolder.Text = "/tmp/notes"; wizard.ctrlFinish.PerformClick(); });
+				dialog.On(() => { wizard.txtName.Text = "Notes"; wizard.txtFolder.Text = "/tmp/notes"; finish.PerformClick(); });
 				Dialog.WaitUntil(() => dialog.On(() => dialog.Page.CAE.IsDirty));
 				dialog.On(() => dialog.Button("&Apply").PerformClick());
 				dialog.Close();

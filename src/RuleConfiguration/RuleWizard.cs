@@ -10,7 +10,7 @@ namespace Calbelia.Pen.RuleConfiguration
 	{
 		public TextBox txtName = new TextBox();
 		public TextBox txtFolder = new TextBox();
-		public Button ctrlFinish = new Button();
+		private Button ctrlFinish = new Button();
 		private Button ctrlCancel = new Button();
 
 		public RuleWizard() : base(LResManager.GetCommonIcon(LResManager.IconEnum.CPIcon))
