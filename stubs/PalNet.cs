@@ -23,8 +23,7 @@ namespace Calbelia.Pen
 		{
 			if (string.IsNullOrEmpty(m_strPenDir) || !Directory.Exists(m_strPenDir))
 				return;
-			long n = 0;
-			m_bConnected = GetFirstConnectedPenParams(ref m_idLast, ref n, ref n, ref n, ref n);
+			m_bConnected = ReadPenId(ref m_idLast);
 			m_watcher = new FileSystemWatcher(m_strPenDir, "pen.txt");
 			m_watcher.Created += OnPenFile;
 			m_watcher.Changed += OnPenFile;
@@ -39,9 +38,8 @@ namespace Calbelia.Pen
 		private void OnPenFile(object sender, FileSystemEventArgs e)
 		{
 			string id = "";
-			long n = 0;
 			bool bConnected = false;
-			try { bConnected = GetFirstConnectedPenParams(ref id, ref n, ref n, ref n, ref n); } catch {}
+			try { bConnected = ReadPenId(ref id); } catch {}
 			PenEventHandler handler = null;
 			if (!bConnected && m_bConnected)
 				handler = m_onPenDisconnect;
@@ -76,11 +74,16 @@ namespace Calbelia.Pen
 			return true;
 		}
 
+		private bool ReadPenId(ref string id)
+		{
+			long n = 0;
+			return GetFirstConnectedPenParams(ref id, ref n, ref n, ref n, ref n);
+		}
+
 		private string ConnectedPenId()
 		{
 			string id = "";
-			long n = 0;
-			if (!GetFirstConnectedPenParams(ref id, ref n, ref n, ref n, ref n))
+			if (!ReadPenId(ref id))
 				throw new InvalidOperationException("No pen is connected.");
 			return id;
 		}

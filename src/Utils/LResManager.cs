@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.Resources;
 
@@ -21,9 +22,12 @@ namespace Calbelia.Pen.Utils
 			return new Icon(typeof(LResManager).Assembly.GetManifestResourceStream("Calbelia.Pen.Utils." + eIcon + ".ico"));
 		}
 
+		// One manager a pack, since the tabs read their texts on every tick.
+		private static readonly ConcurrentDictionary<UIPackage, ResourceManager> s_packs = new ConcurrentDictionary<UIPackage, ResourceManager>();
+
 		public static string GetString(UIPackage ePackage, string strName)
 		{
-			return new ResourceManager("Calbelia.Pen.Utils." + ePackage, typeof(LResManager).Assembly).GetString(strName);
+			return s_packs.GetOrAdd(ePackage, e => new ResourceManager("Calbelia.Pen.Utils." + e, typeof(LResManager).Assembly)).GetString(strName);
 		}
 	}
 }
