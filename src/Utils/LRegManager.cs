@@ -17,6 +17,10 @@ namespace Calbelia.Pen.Utils
 			RULE_FOLDERS,
 		}
 
+		// Mono keeps one handler for every open key of a name and drops it when any of them closes,
+		// so the timer's reads and the dialog's writes take turns.
+		private static readonly object s_lock = new object();
+
 		private static RegistryKey OpenKey(bool bLocalMachine)
 		{
 			return (bLocalMachine ? Registry.LocalMachine : Registry.CurrentUser).CreateSubKey(@"Software\Calbelia\Pen");
@@ -25,14 +29,16 @@ namespace Calbelia.Pen.Utils
 		/// <summary>Reads the value into oValue; an absent value leaves oValue as it is.</summary>
 		public static void GetValue<T>(RegEnum eValue, ref T oValue, bool bLocalMachine)
 		{
-			using (RegistryKey key = OpenKey(bLocalMachine))
-				oValue = (T)key.GetValue(eValue.ToString(), oValue);
+			lock (s_lock)
+				using (RegistryKey key = OpenKey(bLocalMachine))
+					oValue = (T)key.GetValue(eValue.ToString(), oValue);
 		}
 
 		public static void SetValue(RegEnum eValue, object oValue)
 		{
-			using (RegistryKey key = OpenKey(false))
-				key.SetValue(eValue.ToString(), oValue);
+			lock (s_lock)
+				using (RegistryKey key = OpenKey(false))
+					key.SetValue(eValue.ToString(), oValue);
 		}
 
 		public static string GetApplicationPath()
