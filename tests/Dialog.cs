@@ -36,11 +36,14 @@ namespace LAPCP.Tests
 			File.WriteAllText(PenFile, "id=" + id + "\nversion=7\nhw=2\nserial=99\nrules=1\napo=20\n");
 		}
 
+		// Mono's own mark of a form whose Load has run: showing the form can run an Invoke before Load.
+		private static readonly PropertyInfo s_loaded = typeof(Form).GetProperty("IsLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
+
 		/// <summary>Runs Main with these arguments, as the program starts, and waits for the dialog.</summary>
 		public void Start(params string[] args)
 		{
 			StartThread(args);
-			WaitUntil(() => Page != null && Page.IsHandleCreated && On(() => Page.Visible));
+			WaitUntil(() => Page != null && Page.IsHandleCreated && On(() => Page.Visible && (bool)s_loaded.GetValue(Page)));
 		}
 
 		public void StartThread(params string[] args)
@@ -101,6 +104,8 @@ namespace LAPCP.Tests
 				Page.BeginInvoke(new Action(Page.Close));
 			bool bEnded = m_ui.Join(10000);
 			m_ui = null;
+			// The dialog's refresh timer lasts as long as the process, which here goes on to the next test.
+			((System.Threading.Timer)typeof(PropPage).GetField("tmr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page)).Dispose();
 			FieldInfo mutex = typeof(PropPage).GetField("MyMutex", BindingFlags.NonPublic | BindingFlags.Static);
 			((Mutex)mutex.GetValue(null))?.Dispose();
 			mutex.SetValue(null, null);
