@@ -75,7 +75,10 @@ namespace Calbelia.Pen.LAPCP
 
 		private void OnRefreshTimerEvent (Object state)
 		{
-			OnRefreshEvent();
+			// The timer calls from a pool thread, so the refresh is posted to the dialog's thread
+			// once its window exists.
+			if (IsHandleCreated)
+				BeginInvoke(new MethodInvoker(OnRefreshEvent));
 		}
 
 		/// <summary>
@@ -84,6 +87,14 @@ namespace Calbelia.Pen.LAPCP
 		/// </summary>
 		private void OnPenEvent()
 		{
+			// Pen events come from PalNet's thread: they are posted to the dialog's thread too, and
+			// dropped once its window is gone.
+			if (InvokeRequired)
+			{
+				if (IsHandleCreated)
+					BeginInvoke(new MethodInvoker(OnPenEvent));
+				return;
+			}
 			m_nSubCycle = 0;
 			OnRefreshEvent();
 		}
@@ -145,6 +156,8 @@ namespace Calbelia.Pen.LAPCP
 			{
 				components.Dispose();
 			}
+			if (disposing)
+				tmr.Dispose();
 			base.Dispose(disposing);
 		}
 		

@@ -104,8 +104,6 @@ namespace LAPCP.Tests
 				Page.BeginInvoke(new Action(Page.Close));
 			bool bEnded = m_ui.Join(10000);
 			m_ui = null;
-			// The dialog's refresh timer lasts as long as the process, which here goes on to the next test.
-			((System.Threading.Timer)typeof(PropPage).GetField("tmr", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page)).Dispose();
 			FieldInfo mutex = typeof(PropPage).GetField("MyMutex", BindingFlags.NonPublic | BindingFlags.Static);
 			((Mutex)mutex.GetValue(null))?.Dispose();
 			mutex.SetValue(null, null);

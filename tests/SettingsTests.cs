@@ -24,8 +24,11 @@ namespace LAPCP.Tests
 			{
 				dialog.Start("1");
 				Assert.Contains("none", dialog.Texts(IcrTab));
+				bool bOtherThread = false;
+				dialog.On(() => dialog.Tab(IcrTab).Controls[1].TextChanged += (s, e) => bOtherThread |= dialog.Page.InvokeRequired);
 				LRegManager.SetValue(LRegManager.RegEnum.LAST_ICR_DATE, "2026-12-01 10:00");
 				Dialog.WaitUntil(() => dialog.Texts(IcrTab).Contains("2026-12-01 10:00"));
+				Assert.False(bOtherThread, "The timer's refresh ran off the dialog's thread");
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace CPTabs
 		/// <summary>The button is enabled only while a pen is connected.</summary>
 		public void UpdateButton(bool bConnect)
 		{
-			UIThread.Run(this, () => ctrlDownload.Enabled = bConnect);
+			ctrlDownload.Enabled = bConnect;
 		}
 
 		private void ctrlDownload_Click(object sender, EventArgs e)

@@ -24,16 +24,13 @@ namespace CPTabs
 		/// <summary>Reloads the folder from the registry, unless the dialog has unapplied changes.</summary>
 		public void UpdateConfig()
 		{
-			UIThread.Run(this, () =>
-			{
-				if (CAE.IsDirty)
-					return;
-				string strFolder = LRegManager.GetMyPenDocPath();
-				LRegManager.GetValue(LRegManager.RegEnum.EXPORT_FOLDER, ref strFolder, false);
-				m_bReloading = true;
-				txtFolder.Text = strFolder;
-				m_bReloading = false;
-			});
+			if (CAE.IsDirty)
+				return;
+			string strFolder = LRegManager.GetMyPenDocPath();
+			LRegManager.GetValue(LRegManager.RegEnum.EXPORT_FOLDER, ref strFolder, false);
+			m_bReloading = true;
+			txtFolder.Text = strFolder;
+			m_bReloading = false;
 		}
 
 		private void txtFolder_TextChanged(object sender, EventArgs e)

@@ -20,12 +20,9 @@ namespace CPTabs
 
 		public void UpdateICRDate()
 		{
-			UIThread.Run(this, () =>
-			{
-				string strDate = LResManager.GetString(UIPackage.UIPACK_CPUI, "icr_none");
-				LRegManager.GetValue(LRegManager.RegEnum.LAST_ICR_DATE, ref strDate, false);
-				lblDate.Text = strDate;
-			});
+			string strDate = LResManager.GetString(UIPackage.UIPACK_CPUI, "icr_none");
+			LRegManager.GetValue(LRegManager.RegEnum.LAST_ICR_DATE, ref strDate, false);
+			lblDate.Text = strDate;
 		}
 	}
 }

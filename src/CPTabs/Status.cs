@@ -42,24 +42,18 @@ namespace CPTabs
 
 		public void UpdateStatus(bool bConnect, string idPen, long nVersionPen, long nVersionHw, long nSerial, long nRulesSet)
 		{
-			UIThread.Run(this, () =>
-			{
-				lblValues[0].Text = LResManager.GetString(UIPackage.UIPACK_CPUI, bConnect ? "status_connected" : "status_not_connected");
-				object[] values = { idPen, nVersionPen, nVersionHw, nSerial, nRulesSet };
-				for (int i = 0; i < values.Length; i++)
-					lblValues[i + 1].Text = bConnect ? values[i].ToString() : "";
-				ctrlAPO.Enabled = bConnect;
-			});
+			lblValues[0].Text = LResManager.GetString(UIPackage.UIPACK_CPUI, bConnect ? "status_connected" : "status_not_connected");
+			object[] values = { idPen, nVersionPen, nVersionHw, nSerial, nRulesSet };
+			for (int i = 0; i < values.Length; i++)
+				lblValues[i + 1].Text = bConnect ? values[i].ToString() : "";
+			ctrlAPO.Enabled = bConnect;
 		}
 
 		/// <summary>The last download date of the pen: the time its folder of pages was last written.</summary>
 		public void UpdateDate(string idPen)
 		{
-			UIThread.Run(this, () =>
-			{
-				string strFolder = string.IsNullOrEmpty(idPen) ? "" : Path.Combine(LRegManager.GetMyPenDocPath(), idPen);
-				lblValues[6].Text = Directory.Exists(strFolder) ? Directory.GetLastWriteTime(strFolder).ToString() : "";
-			});
+			string strFolder = string.IsNullOrEmpty(idPen) ? "" : Path.Combine(LRegManager.GetMyPenDocPath(), idPen);
+			lblValues[6].Text = Directory.Exists(strFolder) ? Directory.GetLastWriteTime(strFolder).ToString() : "";
 		}
 
 		private void ctrlAPO_ValueChanged(object sender, EventArgs e)

@@ -18,7 +18,7 @@ namespace Calbelia.Pen.Utils
 		}
 
 		// Mono keeps one handler for every open key of a name and drops it when any of them closes,
-		// so the timer's reads and the dialog's writes take turns.
+		// so reads and writes from more than one thread take turns.
 		private static readonly object s_lock = new object();
 
 		private static RegistryKey OpenKey(bool bLocalMachine)
