@@ -653,7 +653,7 @@ namespace Calbelia.Pen.LAPCP
 				// palNet is assigned in the using header, before the page is created, because the
 				// constructor and its timer use it. It is disposed only after Application.Run
 				// returns.
-				using (Calbelia.Pen.PalNet p = palNet = new Calbelia.Pen.PalNet())
+				using (palNet = new Calbelia.Pen.PalNet())
 				{
 					pDlg = new PropPage();
 					pDlg.Visible = false;
@@ -689,7 +689,7 @@ namespace Calbelia.Pen.LAPCP
 						{
 							// The search skips the current process, so the other running copy is
 							// found, and it stops after the first match.
-							processes = System.Diagnostics.Process.GetProcessesByName("LAPCP.exe".Substring(0,"LAPCP.exe".LastIndexOf(@".")));
+							processes = System.Diagnostics.Process.GetProcessesByName("LAPCP");
 							foreach (System.Diagnostics.Process process in processes)
 							{
 								if (process.Id != System.Diagnostics.Process.GetCurrentProcess().Id)
