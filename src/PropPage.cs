@@ -740,19 +740,19 @@ namespace Calbelia.Pen.LAPCP
 
 		private void PropPage_Load(object sender, System.EventArgs e)
 		{
-			// Values up to 5 select the tab with that index, covering the six tabs in order;
+			// Values up to StartInAbout select the tab with that index, covering the six tabs in order;
 			// larger values are special actions.
-			if ((int)(nEntryAction) <= 5)
+			if (nEntryAction <= EntryActions.StartInAbout)
 			{
-				ctrlTab.SelectedIndex = (int)(nEntryAction);
+				ctrlTab.SelectedIndex = (int)nEntryAction;
 			}
 			else
 			{
 			switch (nEntryAction)
 			{
 				case EntryActions.CallRulesWizard:
-					// Index 3 is the rules tab, so the wizard opens over its own page.
-					ctrlTab.SelectedIndex = 3;
+					// StartInRules is the rules tab's index, so the wizard opens over its own page.
+					ctrlTab.SelectedIndex = (int)EntryActions.StartInRules;
 					RuleConfig.RuleConfigurationWizard();
 					break;
 				case EntryActions.CheckLast:
